@@ -57,9 +57,10 @@ namespace CreatechFramework.BLBase
             PropertyInfo id = typeof(T).GetProperty("ID");
             PropertyInfo[] alanlar = typeof(T).GetProperties()
                 .Where(p => p.Name != "ID" && (p.PropertyType.IsValueType || p.PropertyType == typeof(string))).ToArray();
+            int idDegeri = (int)id.GetValue(entity);
             List<CreaParameter> parametreler = alanlar.Select(p => new CreaParameter(p.Name, p.GetValue(entity))).ToList();
-            parametreler.Add(new CreaParameter("ID", id.GetValue(entity)));
-            string sql = (int)id.GetValue(entity) == 0
+            parametreler.Add(new CreaParameter("ID", idDegeri));
+            string sql = idDegeri == 0
                 ? "INSERT INTO " + typeof(T).Name + " (" + string.Join(", ", alanlar.Select(p => p.Name))
                     + ") VALUES (" + string.Join(", ", alanlar.Select(p => "@" + p.Name)) + ") RETURNING ID"
                 : "UPDATE " + typeof(T).Name + " SET " + string.Join(", ", alanlar.Select(p => p.Name + " = @" + p.Name))
