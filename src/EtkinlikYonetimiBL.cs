@@ -46,7 +46,7 @@ namespace Ixdetec.Server.ToplulukYonetimi.BusinessLayer
             {
                 ETKINLIK[] etkinlikler = GetEntities<ETKINLIK>("ID = @ID",
                     new CreaParameter("ID", etkinlikId));
-                return etkinlikler[0];
+                return etkinlikler != null && etkinlikler.Length > 0 ? etkinlikler[0] : null;
             }
             catch (Exception ex)
             {

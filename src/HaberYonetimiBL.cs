@@ -67,7 +67,7 @@ namespace Ixdetec.Server.ToplulukYonetimi.BusinessLayer
                         haberler[i].RESIMLER = resimler;
                     }
                 }
-                return haberler[0];
+                return haberler != null && haberler.Length > 0 ? haberler[0] : null;
             }
             catch (Exception ex)
             {

@@ -67,7 +67,7 @@ namespace Ixdetec.Server.ToplulukYonetimi.BusinessLayer
                         ilanlar[i].RESIMLER = resimler;
                     }
                 }
-                return ilanlar[0];
+                return ilanlar != null && ilanlar.Length > 0 ? ilanlar[0] : null;
             }
             catch (Exception ex)
             {

@@ -59,7 +59,7 @@ namespace Ixdetec.Server.ToplulukYonetimi.BusinessLayer
             {
                 KULLANICILAR[] kullanicilar = GetEntities<KULLANICILAR>("ID = @ID",
                     new CreaParameter("ID", kullaniciId));
-                return kullanicilar[0];
+                return kullanicilar != null && kullanicilar.Length > 0 ? kullanicilar[0] : null;
             }
             catch (Exception ex)
             {

@@ -1,7 +1,6 @@
 using Ixdetec.Server.ToplulukYonetimi.BusinessLayer;
 using Ixdetec.Server.ToplulukYonetimi.DataClasses;
 using CreatechFramework.CommonClasses;
-using System;
 using System.Linq;
 using Xunit;
 
@@ -39,11 +38,9 @@ namespace Ixdetec.Server.ToplulukYonetimi.Tests
         }
 
         [Fact]
-        public void GetEtkinlik_OlmayanIdIcinMetoduAdlandiranHataVerir()
+        public void GetEtkinlik_OlmayanIdIcinNullDoner()
         {
-            EtkinlikYonetimiBL bl = new EtkinlikYonetimiBL(Topluluk.Yeni(out _));
-            Exception hata = Assert.ThrowsAny<Exception>(() => bl.GetEtkinlik(-1));
-            Assert.Contains("GetEtkinlik", hata.Message);
+            Assert.Null(new EtkinlikYonetimiBL(Topluluk.Yeni(out _)).GetEtkinlik(-1));
         }
     }
 }
