@@ -4,7 +4,6 @@ using CreatechFramework.CommonClasses;
 using CreatechFramework.IDatabase;
 using System;
 using CreatechFramework.BLBase;
-using System.Collections.Generic;
 using System.Linq;
 using CreatechFramework.BLBase.ServerToolkit;
 
@@ -31,8 +30,7 @@ namespace Ixdetec.Server.ToplulukYonetimi.BusinessLayer
                 {
                     return null;
                 }
-                List<ETKINLIK> etkinlik = etkinlikler.Page(page, 10).ToList();
-                return etkinlik.ToArray();
+                return etkinlikler.Page(page, 10).ToArray();
             }
             catch (Exception ex)
             {
@@ -59,7 +57,7 @@ namespace Ixdetec.Server.ToplulukYonetimi.BusinessLayer
             try
             {
                 _etkinlik.LS_FIRMA_ID = LsSession.LS_FIRMA_ID;
-                ETKINLIK et = SaveEntity(_etkinlik);
+                SaveEntity(_etkinlik);
                 return true;
             }
             catch (Exception ex)

@@ -4,7 +4,6 @@ using CreatechFramework.BLBase;
 using CreatechFramework.CommonClasses;
 using CreatechFramework.IDatabase;
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using CreatechFramework.BLBase.ServerToolkit;
 
@@ -71,13 +70,12 @@ namespace Ixdetec.Server.ToplulukYonetimi.BusinessLayer
         {
             try
             {
-                KULLANICILAR[] kullanicilars = GetEntities<KULLANICILAR>(null, null);
-                if (kullanicilars == null)
+                KULLANICILAR[] kullanicilar = GetEntities<KULLANICILAR>(null, null);
+                if (kullanicilar == null)
                 {
                     return null;
                 }
-                List<KULLANICILAR> kullanicilar = kullanicilars.OrderBy(x => x.ADI).Page(page, 10).ToList();
-                return kullanicilar.ToArray();
+                return kullanicilar.OrderBy(x => x.ADI).Page(page, 10).ToArray();
             }
             catch (Exception ex)
             {
