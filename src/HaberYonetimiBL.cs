@@ -102,22 +102,22 @@ namespace Ixdetec.Server.ToplulukYonetimi.BusinessLayer
             }
         }
 
-        public bool SaveHaber(HABER _haberler)
+        public bool SaveHaber(HABER _haber)
         {
             try
             {                
                 Db.BeginTransaction();
-                _haberler.KULLANICI_ID = LsSession.KULLANICI_ID;
-                _haberler.LS_FIRMA_ID = LsSession.LS_FIRMA_ID;
-                _haberler.TARIH = DateTime.Now;
-                HABER id = SaveEntity(_haberler);
-                if (_haberler.RESIMLER != null)
+                _haber.KULLANICI_ID = LsSession.KULLANICI_ID;
+                _haber.LS_FIRMA_ID = LsSession.LS_FIRMA_ID;
+                _haber.TARIH = DateTime.Now;
+                HABER kaydedilen = SaveEntity(_haber);
+                if (_haber.RESIMLER != null)
                 {
-                    for (int i = 0; i < _haberler.RESIMLER.Length; i++)
+                    for (int i = 0; i < _haber.RESIMLER.Length; i++)
                     {
-                        _haberler.RESIMLER[i].HABER_ID = id.ID;
-                        _haberler.RESIMLER[i].LS_FIRMA_ID = LsSession.LS_FIRMA_ID;
-                        SaveEntity(_haberler.RESIMLER[i]);
+                        _haber.RESIMLER[i].HABER_ID = kaydedilen.ID;
+                        _haber.RESIMLER[i].LS_FIRMA_ID = LsSession.LS_FIRMA_ID;
+                        SaveEntity(_haber.RESIMLER[i]);
                     }
                 }
                 Db.CommitTransaction();

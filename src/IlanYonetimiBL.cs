@@ -102,22 +102,22 @@ namespace Ixdetec.Server.ToplulukYonetimi.BusinessLayer
             }
         }
         
-        public bool SaveIlan(ILAN _ilanlar)
+        public bool SaveIlan(ILAN _ilan)
         {
             try
             {               
                 Db.BeginTransaction();
-                _ilanlar.KULLANICI_ID = LsSession.KULLANICI_ID;
-                _ilanlar.TARIH = DateTime.Now;
-                _ilanlar.LS_FIRMA_ID = LsSession.LS_FIRMA_ID;
-                ILAN id = SaveEntity(_ilanlar);
-                if (_ilanlar.RESIMLER != null)
+                _ilan.KULLANICI_ID = LsSession.KULLANICI_ID;
+                _ilan.TARIH = DateTime.Now;
+                _ilan.LS_FIRMA_ID = LsSession.LS_FIRMA_ID;
+                ILAN kaydedilen = SaveEntity(_ilan);
+                if (_ilan.RESIMLER != null)
                 {
-                    for (int i = 0; i < _ilanlar.RESIMLER.Length; i++)
+                    for (int i = 0; i < _ilan.RESIMLER.Length; i++)
                     {
-                        _ilanlar.RESIMLER[i].ILAN_ID = id.ID;
-                        _ilanlar.RESIMLER[i].LS_FIRMA_ID = LsSession.LS_FIRMA_ID;
-                        SaveEntity(_ilanlar.RESIMLER[i]);
+                        _ilan.RESIMLER[i].ILAN_ID = kaydedilen.ID;
+                        _ilan.RESIMLER[i].LS_FIRMA_ID = LsSession.LS_FIRMA_ID;
+                        SaveEntity(_ilan.RESIMLER[i]);
                     }
                 }
                 Db.CommitTransaction();

@@ -26,14 +26,14 @@ namespace Ixdetec.Server.ToplulukYonetimi.BusinessLayer
             try
             {
                 Db.BeginTransaction();
-                var LS_FIRMA_ID = Db.GetDataReader("SELECT T.ID FROM TOPLULUK AS T WHERE T.TOPLULUK_ID = @TOPLULUK_ID",
+                var reader = Db.GetDataReader("SELECT T.ID FROM TOPLULUK AS T WHERE T.TOPLULUK_ID = @TOPLULUK_ID",
                     new CreaParameter("TOPLULUK_ID", _kullanicilar.TOPLULUK_ID));
                 int id = 0;
-                if (LS_FIRMA_ID.Read())
+                if (reader.Read())
                 {
-                    id = LS_FIRMA_ID["ID"] == DBNull.Value ? 0 : (int)LS_FIRMA_ID["ID"];
+                    id = reader["ID"] == DBNull.Value ? 0 : (int)reader["ID"];
                 }
-                LS_FIRMA_ID.Close();
+                reader.Close();
                 Db.CloseConnection();
                 if (id == 0)
                 {

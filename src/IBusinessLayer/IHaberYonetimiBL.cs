@@ -7,6 +7,6 @@ namespace Ixdetec.Server.ToplulukYonetimi.IBusinessLayer
         HABER[] GetHaberler(int page);
         HABER GetHaber(int haberId);
         HABER[] GetVitrinHaberler();
-        bool SaveHaber(HABER _haberler);
+        bool SaveHaber(HABER _haber);
     }
 }

@@ -7,6 +7,6 @@ namespace Ixdetec.Server.ToplulukYonetimi.IBusinessLayer
         ILAN[] GetIlanlar(int page);
         ILAN GetIlan(int ilanId);
         ILAN[] GetVitrinIlanlar();
-        bool SaveIlan(ILAN _ilanlar);
+        bool SaveIlan(ILAN _ilan);
     }
 }
